@@ -28,7 +28,7 @@ static class Host
 	}
 
 	// Each public clip, sprite, object or component field left empty gets an object named after the
-	// field (objects with an Animation), and each empty array ten of them.
+	// field (objects with an Animation and a SpriteRenderer), and each empty array ten of them.
 	public static T Wire<T>(T behaviour) where T : MonoBehaviour
 	{
 		foreach (FieldInfo field in behaviour.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -57,7 +57,7 @@ static class Host
 		if (type == typeof(Sprite))
 			return new Sprite { name = name };
 		if (type == typeof(GameObject))
-			return Add<Animation>(name).gameObject;
+			return Add<SpriteRenderer>(name).gameObject.AddComponent<Animation>().gameObject;
 		if (typeof(Component).IsAssignableFrom(type))
 			return typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(new GameObject(name), null);
 		return null;
@@ -103,11 +103,11 @@ static class Host
 		return button;
 	}
 
-	// Opens basic level number n (n-th of the grid, the furthest unlocked) from the level select,
-	// and builds its scene.
-	public static T BasicLevel<T>(int n) where T : MonoBehaviour, new()
+	// Opens basic level number n (n-th of the grid; the furthest unlocked unless more are) from the
+	// level select, and builds its scene.
+	public static T BasicLevel<T>(int n, int unlocked = 0) where T : MonoBehaviour, new()
 	{
-		PlayerPrefs.SetInt("maxLevel", n);
+		PlayerPrefs.SetInt("maxLevel", Math.Max(n, unlocked));
 		Level select = LevelSelect();
 		EngineHost.Frame(1f / 60f);
 		GameObject.Find("Level " + n).SendMessage("OnClick");

@@ -94,7 +94,7 @@ public class Level8 : MonoBehaviour {
 				PlayerPrefs.Save ();
 				btnNextLevel.isEnabled = true;
 			} else if (Level.currentLevel >= Level.maxDalam) {
-				btnNextLevel.isEnabled = true;
+				btnNextLevel.isEnabled = false;
 			}
 			lbDetail.text = "Level completed!";
 			AudioSource.PlayClipAtPoint (playerWin, transform.position);

@@ -62,24 +62,24 @@ namespace UnityEngine
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
 		{
-			Hear("sound: " + clip.name);
+			Hear("sound: ", clip);
 		}
 
 		public void Play()
 		{
-			Hear("sound: " + clip.name);
+			Hear("sound: ", clip);
 		}
 
 		public void Stop()
 		{
-			Hear("sound stopped: " + clip.name);
+			Hear("sound stopped: ", clip);
 		}
 
-		// Nothing is heard while the listener's volume is 0.
-		static void Hear(string line)
+		// Nothing is heard without a clip or while the listener's volume is 0.
+		static void Hear(string what, AudioClip clip)
 		{
-			if (AudioListener.volume > 0)
-				EngineHost.Report(line);
+			if (clip != null && AudioListener.volume > 0)
+				EngineHost.Report(what + clip.name);
 		}
 	}
 
