@@ -28,7 +28,7 @@ static class Host
 	}
 
 	// Each public clip, sprite, object or component field left empty gets an object named after the
-	// field (objects with an Animation and a SpriteRenderer), and each empty array ten of them.
+	// field (objects with an Animation and a SpriteRenderer), and each empty array twelve of them.
 	public static T Wire<T>(T behaviour) where T : MonoBehaviour
 	{
 		foreach (FieldInfo field in behaviour.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -40,9 +40,9 @@ static class Host
 				field.SetValue(behaviour, Make(type, field.Name));
 			else if (Make(type, field.Name) is object first)
 			{
-				Array array = Array.CreateInstance(type, 10);
+				Array array = Array.CreateInstance(type, 12);
 				array.SetValue(first, 0);
-				for (int i = 1; i < 10; i++)
+				for (int i = 1; i < 12; i++)
 					array.SetValue(Make(type, field.Name + i), i);
 				field.SetValue(behaviour, array);
 			}
