@@ -104,8 +104,8 @@ public class Level8_Braverix : MonoBehaviour
 	
 	public void  OnClickButton()
 	{
-		// END_GAME_HEHE is never set true in this class, so taps are always handled, even after a
-		// popup is scheduled.
+		// END_GAME_HEHE is set once a Player tap or the enemy's attack decides the outcome, so
+		// later taps are ignored.
 		if(!END_GAME_HEHE)
 		{
 			switch(UIButton.current.name)
@@ -133,6 +133,7 @@ public class Level8_Braverix : MonoBehaviour
 				
 				break;
 			case "Player":
+				END_GAME_HEHE = true;
 				if(!isPlayerOut)
 				{
 					AudioSource.PlayClipAtPoint(nguoi_die, transform.position);
@@ -158,6 +159,7 @@ public class Level8_Braverix : MonoBehaviour
 				{
 					mAniEnemy.Play("enemy_attack");
 					isKillPlayer =true;
+					END_GAME_HEHE = true;
 					AudioSource.PlayClipAtPoint(conde_chay, transform.position);
 				}
 				break;
