@@ -2,14 +2,12 @@
 // (MenuManager with the face's Animator, BgMusic with its four clips, the Play button), runs five
 // seconds of frames, taps Play, and prints what a player would see and hear.
 using System;
-using System.IO;
 using UnityEngine;
 
 static class Program
 {
 	static void Main()
 	{
-		EngineHost.prefsFile = Path.Combine(Path.GetTempPath(), "menu-example-prefs.txt");
 		EngineHost.Reset();
 		Application.LoadLevel("Menu");
 

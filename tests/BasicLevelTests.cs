@@ -65,7 +65,7 @@ public class BasicLevelTests
 		Level3 level = Host.BasicLevel<Level3>(2, unlocked: 5);
 		level.OnBongClick();
 		EngineHost.Run(3.2f);
-		Assert.Equal(new Vector3(0, 180, 180).ToString(), level.player.GetComponent<PlayerManager>().moi.transform.localEulerAngles.ToString());
+		Assert.Equal(new Vector3(0, 180, 180), level.player.GetComponent<PlayerManager>().moi.transform.localEulerAngles);
 		Host.AssertEnded(level, won: false, nextEnabled: true);
 		Assert.Equal(5, Level.maxLevel);
 	}
@@ -154,9 +154,7 @@ public class BasicLevelTests
 	{
 		Host.NewGame();
 		Level7 level = Host.BasicLevel<Level7>(5);
-		Camera camera = Host.Add<Camera>("Main Camera");
-		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3(0, 0, -10);
+		Camera camera = Host.MainCamera();
 		BoxCollider2D box = Host.Add<BoxCollider2D>("box");
 		box.tag = "draggable";
 		box.transform.position = new Vector3(-1, 0, 0);

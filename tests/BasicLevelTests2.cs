@@ -118,9 +118,7 @@ public class BasicLevelTests2
 	{
 		Host.NewGame();
 		Level14 level = Host.BasicLevel<Level14>(11);
-		Camera camera = Host.Add<Camera>("Main Camera");
-		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3(0, 0, -10);
+		Camera camera = Host.MainCamera();
 		BoxCollider2D trash = Host.Add<BoxCollider2D>("rac1");
 		trash.tag = "draggable";
 		trash.transform.position = new Vector3(-3, 0, 0);

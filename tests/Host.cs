@@ -63,6 +63,15 @@ static class Host
 		return null;
 	}
 
+	// The scene's main camera, looking along +z from z = -10.
+	public static Camera MainCamera()
+	{
+		Camera camera = Add<Camera>("Main Camera");
+		camera.tag = "MainCamera";
+		camera.transform.position = new Vector3(0, 0, -10);
+		return camera;
+	}
+
 	// A tap on the named object: its UIButton (added where the scene gives it one) runs onClick.
 	public static void Tap(string name, EventDelegate.Callback onClick)
 	{

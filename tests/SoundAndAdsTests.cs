@@ -89,9 +89,7 @@ public class SoundAndAdsTests
 	public void PressOnlyOnTheTopColliderOfTheObjectRunsItsClick()
 	{
 		Host.NewGame();
-		Camera camera = Host.Add<Camera>("Main Camera");
-		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3(0, 0, -10);
+		Camera camera = Host.MainCamera();
 		OnClickObject obj = Host.Add<OnClickObject>("sprite");
 		obj.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
 		int clicks = 0;
@@ -113,9 +111,7 @@ public class SoundAndAdsTests
 	public void ViewportFollowsItsCornersAndTheMenuScalesWithTheScreen()
 	{
 		Host.NewGame();
-		Camera main = Host.Add<Camera>("Main Camera");
-		main.tag = "MainCamera";
-		main.transform.position = new Vector3(0, 0, -10);
+		Host.MainCamera();
 		Camera camera = Host.Add<Camera>("Viewport");
 		UIViewport viewport = Host.Wire(camera.gameObject.AddComponent<UIViewport>());
 		viewport.sourceCamera = null;
