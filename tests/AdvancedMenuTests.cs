@@ -84,6 +84,6 @@ public class AdvancedMenuTests
 		Host.Tap("Button menu", menu.OnClickButton);
 		Assert.Equal("promenu_list", Application.loadedLevelName);
 		Host.Tap("Button Share", menu.OnClickButton);
-		Assert.Contains("open: https://www.facebook.com/sharer/sharer.php?u=http://play.google.com/store/apps/details?id=com.lanlatec.impostroll", EngineHost.Output);
+		Assert.Contains("open: https://www.facebook.com/sharer/sharer.php?u=http://play.google.com/store/apps/details?id=com.lanlatec.impostroll", EngineHost.output);
 	}
 }

@@ -84,7 +84,7 @@ static class Host
 
 	public static bool Heard(string clip)
 	{
-		return EngineHost.Output.Contains("sound: " + clip);
+		return EngineHost.output.Contains("sound: " + clip);
 	}
 
 	// The level select scene "Level": a grid of the twelve basic levels.

@@ -48,7 +48,7 @@ public class LevelSelectTests
 		Assert.False(select.panelNotice.activeSelf);
 
 		select.OnMoregameClick();
-		Assert.Contains("open: https://play.google.com/store/apps/developer?id=EVRENIA+Studio", EngineHost.Output);
+		Assert.Contains("open: https://play.google.com/store/apps/developer?id=EVRENIA+Studio", EngineHost.output);
 		select.OnAdvanceGameClick();
 		Assert.Equal("promenu_list", Application.loadedLevelName);
 		select = Host.LevelSelect();

@@ -27,7 +27,7 @@ public class MenuTests
 		Assert.True(menu.dauAnimator.GetBool("isCuoi"));
 
 		Host.Tap("btnRate", menu.OnMenuClick);
-		Assert.Contains("open: market://details?id=com.example.trollquest2016", EngineHost.Output);
+		Assert.Contains("open: market://details?id=com.example.trollquest2016", EngineHost.output);
 		PlayerPrefs.SetInt("maxLevel", 3);
 		EngineHost.PressKey(KeyCode.Escape);
 		EngineHost.Run(1f);

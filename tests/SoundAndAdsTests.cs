@@ -9,7 +9,7 @@ public class SoundAndAdsTests
 {
 	static int Count(string start)
 	{
-		return EngineHost.Output.Count(l => l.StartsWith(start));
+		return EngineHost.output.Count(l => l.StartsWith(start));
 	}
 
 	static void RunSeconds(float seconds)
@@ -44,7 +44,7 @@ public class SoundAndAdsTests
 		Assert.Equal(0, Count("ads: interstitial"));
 		RunSeconds(1.5f);
 		string ad = "ads: interstitial (YOUR_INTERSTITIAL_AD_UNIT_ID) ";
-		Assert.Equal(new[] { ad + "loaded, gender Unknown", ad + "shown", ad + "closed by the user", ad + "destroyed" }, EngineHost.Output.Where(l => l.StartsWith(ad)));
+		Assert.Equal(new[] { ad + "loaded, gender Unknown", ad + "shown", ad + "closed by the user", ad + "destroyed" }, EngineHost.output.Where(l => l.StartsWith(ad)));
 		RunSeconds(79);
 		Assert.Equal(1, Count(ad + "loaded"));
 		RunSeconds(80);
@@ -59,7 +59,7 @@ public class SoundAndAdsTests
 		Assert.True(Host.Add<InsearADS>("InsearADS") == null);
 		EngineHost.Frame(0.01f);
 		string ad = "ads: interstitial (ca-app-pub-0000000000000000/0000000000) ";
-		Assert.Equal(new[] { ad + "loaded, gender Female, color_bg 9B30FF", ad + "shown", ad + "closed by the user", ad + "destroyed" }, EngineHost.Output.Where(l => l.StartsWith(ad)));
+		Assert.Equal(new[] { ad + "loaded, gender Female, color_bg 9B30FF", ad + "shown", ad + "closed by the user", ad + "destroyed" }, EngineHost.output.Where(l => l.StartsWith(ad)));
 		Application.LoadLevel("Level");
 		Assert.True(ads != null);
 		RunSeconds(14);

@@ -1,7 +1,7 @@
 // The engine's loop in this stand-in for Unity (not available here): the host's part, which the
 // example and the tests use to run frames, send input and start the program anew, and the
 // engine's own bookkeeping of objects, coroutines, Invoke and destruction. What a player would
-// see and hear is written to the console and kept in Output.
+// see and hear is written to the console and kept in output.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,7 +27,7 @@ namespace UnityEngine
 			internal double due;
 		}
 
-		public static readonly List<string> Output = new List<string>();
+		public static readonly List<string> output = new List<string>();
 
 		// PlayerPrefs are kept in this file, outside the checkout.
 		public static string prefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity-standin", "PlayerPrefs.txt");
@@ -53,7 +53,7 @@ namespace UnityEngine
 			invokes.Clear();
 			destroys.Clear();
 			scenes.Clear();
-			Output.Clear();
+			output.Clear();
 			Physics2D.touching.Clear();
 			Input.Release();
 			time = 0;
@@ -138,7 +138,7 @@ namespace UnityEngine
 		internal static void Report(string line)
 		{
 			Console.WriteLine(line);
-			Output.Add(line);
+			output.Add(line);
 		}
 
 		internal static List<T> Live<T>() where T : Component
