@@ -21,11 +21,23 @@ public class AdvancedMenuTests
 		Assert.Equal("proplay", Application.loadedLevelName);
 		GameObject.Find("Button next").SendMessage("OnClick");
 		Assert.Equal("prolevel1", Application.loadedLevelName);
+		Host.Tap("next", Host.Add<PanelDialogMenu>("PanelDialogMenu").OnClickButton);
+		Assert.Equal("prolevel2", Application.loadedLevelName);
 
+		// A second visit in the same run keeps the progress, and its level 1 is the current level.
 		PlayerPrefs.SetInt("prolevel5", 1);
 		Application.LoadLevel("proplay");
 		panel = Host.Wire(Host.Add<Animation>("PanelBG").gameObject.AddComponent<ManagerPanelBG>());
 		Assert.Equal(1, PlayerPrefs.GetInt("prolevel5"));
+		EngineHost.Frame(0.01f);
+		Host.Tap("Button next", panel.OnClickButton);
+		Host.Tap("Button next", panel.OnClickButton);
+		Assert.Equal("prolevel1", Application.loadedLevelName);
+		Host.Tap("reset", Host.Add<PanelDialogMenu>("PanelDialogMenu").OnClickButton);
+		Assert.Equal("prolevel1", Application.loadedLevelName);
+
+		Application.LoadLevel("proplay");
+		panel = Host.Wire(Host.Add<Animation>("PanelBG").gameObject.AddComponent<ManagerPanelBG>());
 		EngineHost.Frame(0.01f);
 		Host.Tap("Button menu", panel.OnClickButton);
 		Assert.Equal("promenu_list", Application.loadedLevelName);

@@ -110,6 +110,7 @@ public class ManagerPanelBG : MonoBehaviour
 				{
 					mAniPanelRotate.Play("start_level");
 					Debug.Log("devlog OnClickButton To level 1");
+					PlayerPrefs.SetInt("level_load",1);
 					Application.LoadLevel("prolevel1");
 				}
 				break;
