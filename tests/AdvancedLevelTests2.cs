@@ -54,11 +54,25 @@ public class AdvancedLevelTests2
 	{
 		DragOblectTest drag = Level9();
 		Drag(drag.gameObject, 9, 9.3f);
+		EngineHost.Frame(0.01f);
+		Drag(drag.gameObject, 9.3f, 10);
 		EngineHost.Run(0.6f);
 		Assert.False(Host.Heard("danban"));
 		EngineHost.Run(0.5f);
 		Assert.True(GameObject.Find("anidan1") != null);
 		EngineHost.Run(1f);
+		Host.AssertPopup(false, "prolevel10");
+	}
+
+	[Fact]
+	public void Level9TappingTheTargetShootsAndLoses()
+	{
+		Level9_Braverix level = Scene<Level9_Braverix>("prolevel9");
+		level.anidan1.gameObject.SetActive(false);
+		Host.Tap("bia", level.OnClickButton);
+		GameObject.Find("bia").SendMessage("OnClick");
+		EngineHost.Run(1.1f);
+		Assert.True(GameObject.Find("anidan1") != null);
 		Host.AssertPopup(false, "prolevel10");
 	}
 

@@ -64,7 +64,10 @@ public class BasicLevelTests
 		Host.NewGame();
 		Level3 level = Host.BasicLevel<Level3>(2, unlocked: 5);
 		level.OnBongClick();
+		for (int i = 0; i < 5; i++)
+			level.OnTrangClick();
 		EngineHost.Run(3.2f);
+		Assert.False(Host.Heard("playerWin"));
 		Assert.Equal(new Vector3(0, 180, 180), level.player.GetComponent<PlayerManager>().moi.transform.localEulerAngles);
 		Host.AssertEnded(level, won: false, nextEnabled: true);
 		Assert.Equal(5, Level.maxLevel);
@@ -142,11 +145,14 @@ public class BasicLevelTests
 		Host.NewGame();
 		Level7 level = Host.BasicLevel<Level7>(5);
 		level.OnCongClick();
+		level.OnClickOcam();
+		level.OnCongClick();
 		EngineHost.Run(0.8f);
 		Assert.True(level.dennhay.GetComponent<Animation>().IsPlaying("nhay"));
 		EngineHost.Run(2.3f);
 		Assert.True(level.player.GetBool("isDielv7"));
 		Host.AssertEnded(level, won: false, nextEnabled: false);
+		Assert.False(Host.Heard("playerWin"));
 	}
 
 	[Fact]

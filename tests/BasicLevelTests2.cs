@@ -30,6 +30,10 @@ public class BasicLevelTests2
 		level.OnDenGtClick();
 		EngineHost.Run(2.7f);
 		Host.AssertEnded(level, won: false, nextEnabled: false);
+		level.OnDenGtClick();
+		EngineHost.Run(2.9f);
+		Assert.False(Host.Heard("playerWin"));
+		Assert.Equal(7, Level.maxLevel);
 	}
 
 	[Fact]

@@ -28,9 +28,9 @@ public class Level3 : MonoBehaviour {
 	private int numberTrangClick = 0;
 	
 	public void OnPlayerClick () {
-		// status is not changed here, so taps repeated during the 2.3 s lose sequence start extra
-		// coroutines until EndGame sets status to 10.
+		// status 10 at once locks every tap during the 2.3 s lose sequence.
 		if (status==0) {
+			status = 10;
 			AudioSource.PlayClipAtPoint(audioDatruot, transform.position);
 
 			player.SetBool("isIdle",false);
@@ -43,6 +43,7 @@ public class Level3 : MonoBehaviour {
 
 	public void OnBongClick() {
 		if (status==0 || status == 1) {
+			status = 10;
 			AudioSource.PlayClipAtPoint(audioDatruot, transform.position);
 
 			player.SetBool("isIdle",false);

@@ -119,6 +119,7 @@ public class Level7 : MonoBehaviour {
 
 	public void OnTuongClick () {
 		if (status == 0) {
+			status = 10;
 			playerObject.GetComponent<Animation>().Play("playerDiDie");
 			player.SetBool ("isIdle", false);
 			player.SetBool ("isWalk", true);
@@ -129,12 +130,14 @@ public class Level7 : MonoBehaviour {
 
 	public void OnCongClick () {
 		if (status == 0) {
+			status = 10;
 			playerObject.GetComponent<Animation>().Play("playerDiDie");
 			player.SetBool ("isIdle", false);
 			player.SetBool ("isWalk", true);
 			AudioSource.PlayClipAtPoint (playerDie, transform.position);
 			StartCoroutine (poolPlayerDie ());
 		} else if (status == 1) {
+			status = 10;
 			playerObject.GetComponent<Animation>().Play("playerDi");
 			player.SetBool ("isIdle", false);
 			player.SetBool ("isWalk", true);

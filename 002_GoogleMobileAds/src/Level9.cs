@@ -72,7 +72,7 @@ public class Level9 : MonoBehaviour {
 			denxanh.SetActive (true);
 			StartCoroutine (poolEndGameLost ());
 
-		} else {
+		} else if (status == 1) {
 			AudioSource.PlayClipAtPoint (dengt, transform.position);
 			dendo.SetActive (false);
 			denxanh.SetActive (true);

@@ -47,8 +47,9 @@ public class Level9_Braverix : MonoBehaviour
 			switch(UIButton.current.name)
 			{
 			// Tapping the target or the man fires straight away and always reaches the losing
-			// popup, since checkDead stays 0 here.
+			// popup, since checkDead stays 0 here and END_GAME_HEHE ends the level.
 			case "bia":
+				END_GAME_HEHE = true;
 				aniThangNguoi.GetComponent<Animation>().Play("nguoi_ban");
 				
 				anidan1.transform.gameObject.SetActive(true);
@@ -56,6 +57,7 @@ public class Level9_Braverix : MonoBehaviour
 				StartCoroutine(poolEndGame());
 				break;
 			case "thangNguoi":
+				END_GAME_HEHE = true;
 				aniThangNguoi.GetComponent<Animation>().Play("nguoi_ban");
 				anidan1.transform.gameObject.SetActive(true);
 				
@@ -140,14 +142,15 @@ public class Level9_Braverix : MonoBehaviour
 		
 		
 		// LEVEL9_ISDRAG is the signal that a drag finished; LEVEL9_DATA says how: 1 means a
-		// delayed losing shot, 2 means a win.
-		if(PlayerPrefs.GetInt("LEVEL9_ISDRAG") ==1)
+		// delayed losing shot, 2 means a win. A drag after the level has ended does nothing.
+		if(PlayerPrefs.GetInt("LEVEL9_ISDRAG") ==1 && !END_GAME_HEHE)
 		{
 			
 			if(PlayerPrefs.GetInt("LEVEL9_DATA")  ==1) //ko chiu keo
 			{
 				PlayerPrefs.SetInt("LEVEL9_DATA", 0);
 				
+				END_GAME_HEHE = true;
 				StartCoroutine(poolWaiting());
 			}
 			else if(PlayerPrefs.GetInt("LEVEL9_DATA")  ==2)
