@@ -96,7 +96,7 @@ public class BgMusic : MonoBehaviour {
 
 	private void HandleInterstitialClosed(object sender, System.EventArgs e)
 	{
-		interstitial.Destroy();
+		((InterstitialAd)sender).Destroy();
 	}
 	
 	/// <summary>

@@ -64,7 +64,7 @@ public class DragOblectTest : MonoBehaviour {
 				{
 					// Moving right grows the object by 0.8% per drag event and moving left shrinks
 					// it by 1.2%. One step each way still nets about 0.996.
-					if(mRayPos.x > transform.position.x)
+					if(mLocalPos.x > transform.position.x)
 					{
 						transform.localScale *= 1.008f;
 					}

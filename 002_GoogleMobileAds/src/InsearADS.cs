@@ -37,7 +37,7 @@ public class InsearADS : MonoBehaviour {
 	}
 	void HandleInterstitialClosed (object sender, System.EventArgs e)
 	{
-		interstitial.Destroy();
+		((InterstitialAd)sender).Destroy();
 	}
 	void HandleInterstitialLoaded (object sender, System.EventArgs e)
 	{

@@ -18,6 +18,7 @@ public class Level10_Braverix : MonoBehaviour {
 	public Animation aniTay;
 	private int count;
 	private bool first_click;
+	private bool END_GAME_HEHE;
 	/// <summary>
 	/// ShowPopUpLevel shows the win popup when checkDead is 1 and the fail popup otherwise.
 	/// </summary>
@@ -52,8 +53,8 @@ public class Level10_Braverix : MonoBehaviour {
 		obNguoiChet.SetActive(true);
 		AudioSource.PlayClipAtPoint(nguoi_die,transform.position);
 		AudioSource.PlayClipAtPoint(trollcuoi,transform.position);		
-		// Only the checkDead value at the moment ShowPopUpLevel runs counts, so a later
-		// "thangNguoi" tap can still switch the result.
+		// Only the checkDead value at the moment ShowPopUpLevel runs counts; END_GAME_HEHE keeps a
+		// later "thangNguoi" tap from switching it.
 		checkDead = 0;
 		Invoke("ShowPopUpLevel",1f);
 	}
@@ -80,8 +81,8 @@ public class Level10_Braverix : MonoBehaviour {
 	public void OnClickButton(){
 		switch(UIButton.current.name){
 			case "ThuocDoc":
-				// "ThuocDoc" acts only once, and "th" acts only after it. "th" can then be tapped
-				// repeatedly.
+				// "ThuocDoc" acts only once, and "th" acts only after it. "th" and "thangNguoi" each
+				// end the level, and only the first of them counts.
 				if(first_click == false){
 					aniLoThuoc.GetComponent<Animation>().Play("lothuoc_doxuong");
 					first_click = true;
@@ -89,7 +90,8 @@ public class Level10_Braverix : MonoBehaviour {
 				}
 				break;
 			case "th":
-				if(first_click == true){
+				if(first_click == true && !END_GAME_HEHE){
+					END_GAME_HEHE = true;
 					AudioSource.PlayClipAtPoint(nguoi_laythuoc,transform.position);
 					anithuocdoc.GetComponent<Animation>().Play("docduongchetnguoi");
 					StartCoroutine(poolAttack2());
@@ -134,7 +136,8 @@ public class Level10_Braverix : MonoBehaviour {
 				StartCoroutine(poolAttack(6));
 				break;
 			case "thangNguoi":
-				if(count == 7){
+				if(count == 7 && !END_GAME_HEHE){
+					END_GAME_HEHE = true;
 					anithangnguoi.GetComponent<Animation>().Play("nguoi_di");
 					checkDead = 1;
 					aniTay.GetComponent<Animation>().Play("channguoi_chay");

@@ -86,6 +86,7 @@ public class Level12 : MonoBehaviour {
 	/// </summary>
 	public void OnPlayRigthClick() {
 		if (status==0) {
+			status = 10;
 			trongtai.SetActive (true);
 			player.GetComponent<Animation>().Play ("playerChoi");
 			StartCoroutine (poolPlayRigth());

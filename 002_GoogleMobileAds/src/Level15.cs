@@ -45,8 +45,8 @@ public class Level15 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// There is no status check here. The hole sequence advances whatever state the cap and jump
-	/// are in.
+	/// The hole sequence advances whatever state the cap and jump are in; only the loss on the
+	/// third patch needs status 0 or 1.
 	/// </summary>
 	public void  OnLothungClick () {
 		xikhoiAudio.Stop ();
@@ -55,7 +55,7 @@ public class Level15 : MonoBehaviour {
 		numberLothung++;
 		if (numberLothung < 3) {
 			StartCoroutine (poolLothung ());
-		} else {
+		} else if (status < 2) {
 			// After the third patch, status 2 blocks both the cap and the jump, and a loss follows
 			// about 3 s later.
 			status = 2;
@@ -93,9 +93,11 @@ public class Level15 : MonoBehaviour {
 	}
 
 	public void OnPlayerClick (){
-		// The jump works only in status 1, after the cap is worn and before the third patch.
+		// The jump works only in status 1, after the cap is worn and before the third patch. Its
+		// status 2 keeps a later patch from losing.
 		if (status == 1) {
 			Debug.Log ("status=1");
+			status = 2;
 			StartCoroutine(poolNhaydu());
 		}
 	}

@@ -115,6 +115,7 @@ public class Level2 : MonoBehaviour {
 		// This check runs after the block above. A tap in status 3 moves status to 4, so this
 		// branch cannot also fire on the same tap.
 		if (status==0) {
+			status = 10;
 			player.SetBool("isIdle",false);
 			player.SetBool("isWalk",true);
 			playerObject.Play("playerDibodie");
@@ -135,6 +136,7 @@ public class Level2 : MonoBehaviour {
 			StartCoroutine(EndGame(true));
 		}
 		else if (status==0 || status == 1) {
+			status = 10;
 			player.SetBool("isIdle",false);
 			player.SetBool("isWalk",true);
 			playerObject.Play("playerDibodie");

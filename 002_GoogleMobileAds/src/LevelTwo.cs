@@ -111,7 +111,7 @@ public class LevelTwo : MonoBehaviour {
 			}
 		}
 		
-		if (mDragDrop != null) 
+		if (mDragDrop != null && !END_GAME_HEHE) 
 		{
 			if(mDragDrop.isEndDragDrop)
 			{
