@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // Advanced levels 1, 3 (the snowman), 5 and 8, each with the popup its scene holds.
-public class AdvancedLevelTests
+public class AdvancedLevels1To8Tests
 {
 	static T Scene<T>(string scene, params string[] found) where T : MonoBehaviour, new()
 	{

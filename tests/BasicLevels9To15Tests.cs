@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Levels 9, 10, 12, 13, 14 and 15 of the basic mode, opened from the level select.
-public class BasicLevelTests2
+public class BasicLevels9To15Tests
 {
 	[Fact]
 	public void Level9ThreeCarsThenTheLightWins()

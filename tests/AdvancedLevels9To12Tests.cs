@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // Advanced levels 9 to 12: NGUI's drag and press messages and the taps, each with its popup.
-public class AdvancedLevelTests2
+public class AdvancedLevels9To12Tests
 {
 	static T Scene<T>(string scene) where T : MonoBehaviour, new()
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // Levels 2, 3, 4, 5, 7 and 8 of the basic mode, opened from the level select.
-public class BasicLevelTests
+public class BasicLevels2To8Tests
 {
 	[Fact]
 	public void Level2TicketInOrderWinsAndUnlocksTheNextLevel()
