@@ -86,7 +86,8 @@ public class Level4 : MonoBehaviour {
 				// sound and the sprite use the same index.
 				AudioSource.PlayClipAtPoint (bombongAudio [numberBom], transform.position);
 			} else {
-				player.SetBool ("isIdle", false);				player.SetBool ("isBom", true);
+				player.SetBool ("isIdle", false);
+				player.SetBool ("isBom", true);
 				player.GetComponent<PlayerManager> ().Buon ();
 				bong.SetActive (false);
 				bongNo.SetActive (true);

@@ -21,19 +21,19 @@ public class Level8_Braverix : MonoBehaviour
 	
 	
 	bool  isEnemyCuoi;
-	bool  isEnemyWasAttach ;         
+	bool  isEnemyWasAttacked ;         
 	bool  isPhuPhep  ;               
 	bool  isAttack2  ;    
-	bool  isDisapear ;  
+	bool  isDisappear ;  
 	bool  isEndGame  ;   
-	bool  isEnemyAttach ;  
+	bool  isEnemyAttack ;  
 	bool  isKillPlayer ;
 	bool  isPlayerOut;   
 	
 	
 	
 	private bool END_GAME_HEHE  = false;
-	float TImeDelay;
+	float TimeDelay;
 	
 	
 	int checkDead ;
@@ -59,15 +59,15 @@ public class Level8_Braverix : MonoBehaviour
 		mAniSaoTuyet = mSaoTuyet.GetComponent<Animation>(); 
 		
 		isEnemyCuoi =            false;
-		isEnemyWasAttach =       false;         
+		isEnemyWasAttacked =       false;         
 		isPhuPhep =              false;              
 		isAttack2 =              false;    
-		isDisapear =             false;    
+		isDisappear =             false;    
 		isEndGame =              false;   
-		isEnemyAttach =          false;   
+		isEnemyAttack =          false;   
 		isKillPlayer =           false;
 		
-		TImeDelay = 0;
+		TimeDelay = 0;
 	}
 	
 	public  void ShowPopUpLevel()
@@ -117,17 +117,17 @@ public class Level8_Braverix : MonoBehaviour
 				// The first wizard tap casts the spell and arms the enemy; after the star
 				// animation has run, a second tap attacks, disarms the enemy and makes a player
 				// tap a win.
-				if(!isEnemyWasAttach)
+				if(!isEnemyWasAttacked)
 				{
 					mAniPhuThuy.Play("phuthuy_phepthuat");
 					isPhuPhep =     true;
-					isEnemyAttach = true;
+					isEnemyAttack = true;
 				}
 				else
 				{
 					mAniPhuThuy.Play("phuthuy_attack2");
 					isAttack2= true;
-					isEnemyAttach = false;
+					isEnemyAttack = false;
 					isPlayerOut = true;
 				}
 				
@@ -155,7 +155,7 @@ public class Level8_Braverix : MonoBehaviour
 			case "Enemy":
 				// The enemy only reacts once the spell has armed it; Update then kills the player
 				// when the attack clip ends.
-				if( isEnemyAttach ==true)
+				if( isEnemyAttack ==true)
 				{
 					mAniEnemy.Play("enemy_attack");
 					isKillPlayer =true;
@@ -200,21 +200,21 @@ public class Level8_Braverix : MonoBehaviour
 			
 			mAniSaoTuyet.Play("Sao_animation");
 			isAttack2  =           false;
-			isDisapear =           true;
+			isDisappear =           true;
 		}
 		
-		if(isDisapear ==true)
+		if(isDisappear ==true)
 		{
 			mAniEnemy.Play("enemy_kill");
-			isDisapear =           false;
+			isDisappear =           false;
 		}
 		
 		// Marks the enemy as hit the first time the star animation is seen playing, which switches
 		// the next wizard tap to the second attack.
-		if(isEnemyWasAttach == false && mAniSaoTuyet.IsPlaying("Sao_animation"))
+		if(isEnemyWasAttacked == false && mAniSaoTuyet.IsPlaying("Sao_animation"))
 		{
 			mAniEnemy.Play("enemy_idle");
-			isEnemyWasAttach =       true;
+			isEnemyWasAttacked =       true;
 		}
 		
 		
